@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class TriangleCS : MonoBehaviour
+{
+	public void Die()
+	{
+		Destroy(gameObject);
+	}
+}
