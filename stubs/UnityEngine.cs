@@ -77,7 +77,7 @@ namespace UnityEngine
 		public Vector3 position, localScale = new(1, 1, 1);
 		public Quaternion rotation;
 		public Transform parent;
-		IEnumerable<Transform> children => Engine.objects.Select(o => o.transform).Where(t => t.parent == this);
+		internal IEnumerable<Transform> children => Engine.objects.Select(o => o.transform).Where(t => t.parent == this);
 		public int childCount => children.Count();
 		public Transform GetChild(int index) => children.ElementAt(index);
 		public void Rotate(Vector3 eulers) => rotation.eulerAngles += eulers;
@@ -178,8 +178,8 @@ namespace UnityEngine
 		internal static void Destroy(GameObject gameObject)
 		{
 			objects.Remove(gameObject);
-			foreach (var child in objects.Where(o => o.transform.parent == gameObject.transform).ToList())
-				Destroy(child);
+			foreach (var child in gameObject.transform.children.ToList())
+				Destroy(child.gameObject);
 		}
 	}
 }
