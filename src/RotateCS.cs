@@ -14,8 +14,8 @@ public class RotateCS : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Turns about Z at RotateSpeed degrees per second; setting bClockwise false flips the
-        // sign.
-        gameObject.transform.Rotate(new Vector3(0, 0, 1) * Time.deltaTime * (bClockwise ? 1 : -1) * RotateSpeed);
+        // Turns about Z at RotateSpeed degrees per second; a positive Z turn is counterclockwise,
+        // so bClockwise turns the other way.
+        gameObject.transform.Rotate(new Vector3(0, 0, 1) * Time.deltaTime * (bClockwise ? -1 : 1) * RotateSpeed);
     }
 }

@@ -44,5 +44,5 @@ triangles left 0, TriangleDie TriangleDie", Jobs.Hammer());
 	public void Particles() => Assert.Equal("with a child: there True; without: there False", Jobs.Particles());
 
 	[Fact]
-	public void Rotator() => Assert.Equal("45 degrees, other way -45", Jobs.Rotator());
+	public void Rotator() => Assert.Equal("-45 degrees, other way 45", Jobs.Rotator());
 }
