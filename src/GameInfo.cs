@@ -19,7 +19,6 @@ public class GameInfo : MonoBehaviour
 		}
 		set
 		{
-			var lastbest = PlayerPrefs.GetInt("Score");
 			PlayerPrefs.SetInt("Score", value);
             // Every score write is also offered to BestScore, which keeps it only when higher, so
             // the best score never drops.
